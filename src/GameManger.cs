@@ -12,7 +12,7 @@ public class GameManger : MonoBehaviour {
 	public static GameManger _instance_Gamemanger;
 	public PlayerController _playerController;
 
-	public SmoothCamera2D _gameCamera;
+	public GameCamera _gameCamera;
 	public GameObject homeScreenPanel;
 	public GameObject hudScreenPanel;
 	public GameObject gameoverScreenPanel;
