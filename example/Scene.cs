@@ -127,16 +127,17 @@ public static class Scene
 		clouds.minY = 2; clouds.maxY = 4;
 	}
 
-	// One line: the panels shown, score, texts, theme, moon and rain, player and camera x, pause, mutes.
+	// One line: the panels shown, prompt, score, texts, theme, moon and rain, player and camera x, pause, mutes.
 	public static string Status ()
 	{
 		var gm = GameManger._instance_Gamemanger;
 		var shown = new[] { gm.homeScreenPanel, gm.hudScreenPanel, gm.gameoverScreenPanel }.Where (p => p.activeSelf).Select (p => p.name);
 		return string.Format (CultureInfo.InvariantCulture,
-			"panels={0} prompt={1} score={2} scoreText={3} highScoreText=\"{4}\" theme={5} moon={6} rain={7} player={8:0.00} camera={9:0.00} paused={10} soundMuted={11} musicMuted={12}",
+			"panels={0} prompt={1} score={2} scoreText={3} highScoreText=\"{4}\" best={13} theme={5} moon={6} rain={7} player={8:0.00} camera={9:0.00} paused={10} soundMuted={11} musicMuted={12}",
 			string.Join (",", shown), gm.touchholdandthenrelease.activeSelf, gm.score, gm.scoreText.text, gm.highScoreText_HomeScreen.text,
 			Sky_mangement._instance_sky_management.skyList [0].GetComponent<SpriteRenderer> ().sprite.name, gm.nightmoonBg.activeSelf,
 			gm.rainyCloudparent.activeSelf, gm._playerController.transform.position.x, gm.mainCamera.transform.position.x,
-			Time.timeScale == 0, SfxManager._instance_SfxManager.soundSource.mute, SfxManager._instance_SfxManager.musicSource.mute);
+			Time.timeScale == 0, SfxManager._instance_SfxManager.soundSource.mute, SfxManager._instance_SfxManager.musicSource.mute,
+			gm.gameoverScreenPanel.GetComponent<GameOverPanel> ().highScoreText.text);
 	}
 }

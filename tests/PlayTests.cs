@@ -21,3 +21,39 @@ public class PlayTests : SceneTest
 		}
 	}
 }
+
+public class LeapTests : SceneTest
+{
+	void LandThenFall ()
+	{
+		Program.Run ("Button_play");
+		Program.Run ("TouchHoldandthenrelease");
+		Program.Run ("hold 0.5");
+		Assert.Equal (1, gm.score);
+		Assert.Equal ("1", gm.scoreText.text);
+		Assert.True (gm._playerController.playerAnimator.GetBool ("isLanding"));
+		Program.Run ("hold 2");
+	}
+
+	[Fact]
+	public void ALandingScoresAndAFallEndsTheRunSavingTheBest ()
+	{
+		LandThenFall ();
+		Assert.False (gm.isGameStart);
+		Assert.True (gm._playerController.GetComponent<Rigidbody2D> ().isKinematic);
+		Assert.Equal (1, PlayerPrefs.GetInt ("high_scoreKey"));
+		Assert.Equal (1, gm.highScore);
+		Assert.False (gm.hudScreenPanel.activeSelf);
+		Assert.True (gm.gameoverScreenPanel.activeSelf);
+	}
+
+	[Fact]
+	public void TheGameOverPanelShowsScoreAndBestAndCountsTheShowing ()
+	{
+		LandThenFall ();
+		var panel = gm.gameoverScreenPanel.GetComponent<GameOverPanel> ();
+		Assert.Equal ("1", panel.currentScoreText.text);
+		Assert.Equal ("1", panel.highScoreText.text);
+		Assert.Equal (1, gm.gameoverCount);
+	}
+}
