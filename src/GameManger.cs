@@ -92,9 +92,9 @@ public class GameManger : MonoBehaviour {
 
 	public void ThemeChange()
 	{
-		// The integer Random.Range excludes its maximum, so values run 0 to 19. That means 0 to 10
-		// (11 of 20) gives day, and 11 to 19 (9 of 20) gives night.
-		int ramdomNo = Random.Range (0, 20);
+		// The integer Random.Range excludes its maximum, so values run 0 to 29. That means 0 to 10
+		// (11 of 30) gives day, 11 to 20 (10 of 30) gives night, and 21 to 29 (9 of 30) gives rain.
+		int ramdomNo = Random.Range (0, 30);
 
 		if (ramdomNo <= 10) 
 		{
@@ -161,6 +161,8 @@ public class GameManger : MonoBehaviour {
 
 	void NightThemeActive()
 	{		
+		nightmoonBg.SetActive (true);
+
 		fixPillar.GetComponent<SpriteRenderer> ().sprite = nightSprite [3];
 
 		Active_Cloudappearence ();
@@ -199,7 +201,7 @@ public class GameManger : MonoBehaviour {
 	{		
 		nightmoonBg.SetActive (false);
 
-		fixPillar.GetComponent<SpriteRenderer> ().sprite = nightSprite [3];
+		fixPillar.GetComponent<SpriteRenderer> ().sprite = rainySprite [3];
 
 		// Shows the rain parent and particles and hides every pooled cloud, including clouds still
 		// waiting in the queue.
