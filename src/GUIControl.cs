@@ -68,7 +68,8 @@ public class GUIControl : MonoBehaviour {
 
 	void Button_pause()
 	{
-
+		// A second press resumes the game.
+		Time.timeScale = (Time.timeScale == 0) ? 1 : 0;
 	}
 
 	void LetGameStart()
