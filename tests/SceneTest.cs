@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -15,5 +17,15 @@ public abstract class SceneTest
 		Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 		Scene.Load ();
 		gm = GameManger._instance_Gamemanger;
+	}
+
+	// What the game prints while it acts.
+	protected static string Printed (Action act)
+	{
+		var was = Console.Out;
+		var printed = new StringWriter ();
+		Console.SetOut (printed);
+		try { act (); } finally { Console.SetOut (was); }
+		return printed.ToString ();
 	}
 }
