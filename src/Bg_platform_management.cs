@@ -56,7 +56,7 @@ public class Bg_platform_management : MonoBehaviour {
 	{
 		for (int i = 0; i < noOfBgPlatform; i++) 
 		{
-			GameObject temp = Instantiate (platformBasePrefab, platformBasePrefab.transform.position, Quaternion.identity) as GameObject;	
+			GameObject temp = Instantiate (platformBasePrefab, platformBasePrefab.transform.position, Quaternion.identity);	
 
 			platformBaseQueue.Enqueue (temp);
 

@@ -53,7 +53,7 @@ public class Building_Management : MonoBehaviour {
 	{
 		for (int i = 0; i < noOfBuildingToPool; i++) 
 		{
-			GameObject temp = Instantiate (buildingPrefab, buildingPrefab.transform.position, Quaternion.identity) as GameObject;	
+			GameObject temp = Instantiate (buildingPrefab, buildingPrefab.transform.position, Quaternion.identity);	
 
 			buildingQueue.Enqueue (temp);
 

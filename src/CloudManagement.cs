@@ -47,7 +47,7 @@ public class CloudManagement : MonoBehaviour {
 	{
 		for (int i = 0; i < noOfCloudTopool; i++) 
 		{
-			GameObject temp = Instantiate (cloudPrefab, cloudPrefab.transform.position, Quaternion.identity) as GameObject;	
+			GameObject temp = Instantiate (cloudPrefab, cloudPrefab.transform.position, Quaternion.identity);	
 
 			cloudQueue.Enqueue (temp);
 

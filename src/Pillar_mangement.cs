@@ -49,7 +49,7 @@ public class Pillar_mangement : MonoBehaviour {
 	{
 		for (int i = 0; i < noOfPillarTopool; i++) 
 		{
-			GameObject temp = Instantiate (pillarPrefab, pillarPrefab.transform.position, Quaternion.identity) as GameObject;	
+			GameObject temp = Instantiate (pillarPrefab, pillarPrefab.transform.position, Quaternion.identity);	
 
 			pillarQueue.Enqueue (temp);
 

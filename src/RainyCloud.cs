@@ -53,7 +53,7 @@ public class RainyCloud : MonoBehaviour {
 	{
 		for (int i = 0; i < noOfRainyCloudToPool; i++) 
 		{
-			GameObject temp = Instantiate (rainyCloudPrefab, rainyCloudPrefab.transform.position, Quaternion.identity) as GameObject;	
+			GameObject temp = Instantiate (rainyCloudPrefab, rainyCloudPrefab.transform.position, Quaternion.identity);	
 
 			temp.transform.parent = myparent_rainyCloud;
 

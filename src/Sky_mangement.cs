@@ -53,7 +53,7 @@ public class Sky_mangement : MonoBehaviour {
 	{
 		for (int i = 0; i < noOfSkyToPool; i++) 
 		{
-			GameObject temp = Instantiate (skyPrefab, skyPrefab.transform.position, Quaternion.identity) as GameObject;	
+			GameObject temp = Instantiate (skyPrefab, skyPrefab.transform.position, Quaternion.identity);	
 
 			temp.transform.parent = myparent_sky;
 
