@@ -46,10 +46,10 @@ public class Building_Management : MonoBehaviour {
 		// Spacing equals the renderer's world width. For example, width 6 from x = 2 gives 2, 8,
 		// 14.
 		building_width= buildingPrefab.GetComponent<Renderer> ().bounds.size.x;
-		Instantiate_SkyQueue ();
+		Instantiate_BuildingQueue ();
 	}
 
-	void Instantiate_SkyQueue()
+	void Instantiate_BuildingQueue()
 	{
 		for (int i = 0; i < noOfBuildingToPool; i++) 
 		{

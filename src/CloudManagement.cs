@@ -105,7 +105,7 @@ public class CloudManagement : MonoBehaviour {
 
 	}
 
-	public void Reset_AllPillarOnRetry()
+	public void Reset_AllCloudOnRetry()
 	{
 		// The queue is cleared first so re-adding every cloud never leaves duplicates in it.
 		cloudQueue.Clear ();

@@ -99,7 +99,7 @@ public class GUIControl : MonoBehaviour {
 
 			Building_Management._instance_building_management.Reset_AllBuildingOnRetry ();
 
-			CloudManagement._instance_CloudMangement.Reset_AllPillarOnRetry ();
+			CloudManagement._instance_CloudMangement.Reset_AllCloudOnRetry ();
 
 			Sky_mangement._instance_sky_management.Reset_AllSkyOnRetry ();
 
@@ -110,7 +110,7 @@ public class GUIControl : MonoBehaviour {
 			// Physics is switched back on for the player.
 			GameManger._instance_Gamemanger._playerController.gameObject.GetComponent<Rigidbody2D>().isKinematic=false;
 
-			RainyCloud._instance_rainyCloud_management.Reset_AllSkyOnRetry ();
+			RainyCloud._instance_rainyCloud_management.Reset_AllRainyCloudOnRetry ();
 
 			// A new random theme is picked on each retry, after the pools are re-laid.
 			GameManger._instance_Gamemanger.ThemeChange ();

@@ -95,7 +95,7 @@ public class RainyCloud : MonoBehaviour {
 
 	}
 
-	public void Reset_AllSkyOnRetry()
+	public void Reset_AllRainyCloudOnRetry()
 	{
 		rainyCloudQueue.Clear ();
 
