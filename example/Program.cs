@@ -48,7 +48,7 @@ public static class Program
 
 	static void Wait (float seconds)
 	{
-		for (int i = 0; i < Math.Round (seconds / 0.02); i++)
+		for (int i = 0; i < Math.Round (seconds / Time.fixedDeltaTime); i++)
 			Host.Step ();
 	}
 }

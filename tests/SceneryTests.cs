@@ -61,9 +61,9 @@ public class SceneryTests : SceneTest
 		Assert.Null (copy.GetComponent<Sky_mangement> ());
 		Assert.Null (copy.GetComponent<RainyCloud> ());
 		Assert.Same (gm, GameManger._instance_Gamemanger);
-		Assert.Equal (10, Bg_platform_management._instance_Bg_platform_management.platformList.Count);
-		Assert.Equal (10, Pillar_mangement._instance_PillarMangement.pillarList.Count);
-		Assert.Equal (10, Sky_mangement._instance_sky_management.skyList.Count);
+		Assert.Equal (Bg_platform_management._instance_Bg_platform_management.noOfBgPlatform, Bg_platform_management._instance_Bg_platform_management.platformList.Count);
+		Assert.Equal (Pillar_mangement._instance_PillarMangement.noOfPillarTopool, Pillar_mangement._instance_PillarMangement.pillarList.Count);
+		Assert.Equal (Sky_mangement._instance_sky_management.noOfSkyToPool, Sky_mangement._instance_sky_management.skyList.Count);
 	}
 
 	[Fact]
@@ -91,7 +91,7 @@ public class SceneryTests : SceneTest
 		var camera = gm._gameCamera;
 		gm._playerController.transform.position = new Vector3 (10, -0.75f, 0);
 		Host.Step ();
-		Assert.Equal (2 + camera.trackSpeed * 0.02f, camera.transform.position.x, 3);
+		Assert.Equal (2 + camera.trackSpeed * Time.fixedDeltaTime, camera.transform.position.x, 3);
 		Program.Run ("wait 1");
 		Assert.Equal (12, camera.transform.position.x, 3);
 		camera.Reset_CameraPos ();
